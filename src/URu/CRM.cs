@@ -18,6 +18,13 @@ namespace URu
         public readonly bool Phr;
         public bool jhX;
         string productName;
+
+        protected CRM(string productName, bool phr)
+        {
+            ProductName = productName;
+            Phr = phr;
+        }
+
         protected abstract string Rh5();
         static public string th1(string path)
         {
@@ -250,6 +257,31 @@ namespace URu
         protected string XhC()
         {
             return Environment.GetFolderPath(Environment.SpecialFolder.ProgramFiles);
+        }
+
+        /// <summary>
+        /// A product's data folder as report text: a labelled line, then its tree when it exists.
+        /// </summary>
+        protected string DataFolderReport(string folder)
+        {
+            string report = Thn(DmN.Pmh.HK5(13054), folder);
+            return Directory.Exists(folder) ? report + hhg(folder) : report;
+        }
+
+        /// <summary>
+        /// Hands each file directly in the folder to the writer; a missing folder adds nothing.
+        /// </summary>
+        protected void WriteFiles(XR3.VRI writer, string folder)
+        {
+            if (!Directory.Exists(folder))
+            {
+                return;
+            }
+            string[] files = Directory.GetFiles(folder);
+            for (int index = 0; index < files.Length; index++)
+            {
+                writer.Sc9(Path.GetFileName(files[index]), File.ReadAllText(files[index]));
+            }
         }
     }
 }

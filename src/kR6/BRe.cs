@@ -21,6 +21,11 @@ namespace kR6
         private System.Windows.Forms.Button saveButton;
         private System.Windows.Forms.ListBox productListBox;
 
+        public BRe()
+        {
+            InitializeComponent();
+        }
+
         /// <summary>
         /// Returns null while nothing is selected, so callers check before use.
         /// </summary>
