@@ -230,7 +230,9 @@ namespace URu
                         case RegistryValueKind.DWord:
                         case RegistryValueKind.MultiString:
                         case RegistryValueKind.QWord:
-                            node.QNp(valueName + DmN.Pmh.HK5(13012) + Convert.ToString(value) + DmN.Pmh.HK5(13022) + kind.ToString());
+                            // Binary and MultiString values are arrays, which Convert.ToString shows by type name.
+                            string data = value is byte[] ? BitConverter.ToString((byte[])value) : value is string[] ? string.Join(", ", (string[])value) : Convert.ToString(value);
+                            node.QNp(valueName + DmN.Pmh.HK5(13012) + data + DmN.Pmh.HK5(13022) + kind.ToString());
                             break;
                     }
                 }
