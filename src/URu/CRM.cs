@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Text.RegularExpressions;
 using XR3;
-using Ymc = mRP.oRQ.Ymc;
+using Node = mRP.TreePrinter.Node;
 using Microsoft.Win32;
 
 
@@ -158,38 +158,38 @@ namespace URu
         /// Subfolders come before files at every level; a folder that cannot be read throws out of
         /// the whole walk, as nothing here catches it.
         /// </summary>
-        private Ymc BuildFileTree(string path)
+        private Node BuildFileTree(string path)
         {
-            Ymc node = new Ymc();
-            node.lKD = Path.GetFileName(path);
+            Node node = new Node();
+            node.Text = Path.GetFileName(path);
             string[] directories = Directory.GetDirectories(path);
             for (int index = 0; index < directories.Length; index++)
             {
-                node.JKF.Add(BuildFileTree(directories[index]));
+                node.Children.Add(BuildFileTree(directories[index]));
             }
             string[] files = Directory.GetFiles(path);
             for (int index = 0; index < files.Length; index++)
             {
-                Ymc leaf = new Ymc();
-                leaf.lKD = Path.GetFileName(files[index]);
-                node.JKF.Add(leaf);
+                Node leaf = new Node();
+                leaf.Text = Path.GetFileName(files[index]);
+                node.Children.Add(leaf);
             }
             return node;
         }
 
         public string hhg(string path)
         {
-            return new mRP.oRQ
+            return new mRP.TreePrinter
             {
-                BhB = BuildFileTree(path)
-            }.Shk();
+                Root = BuildFileTree(path)
+            }.Print();
         }
 
-        private Ymc BuildRegistryTree(RegistryKey key)
+        private Node BuildRegistryTree(RegistryKey key)
         {
-            Ymc node = new Ymc();
+            Node node = new Node();
             // Name holds the full path starting at the hive, such as HKEY_CURRENT_USER.
-            node.lKD = key.Name;
+            node.Text = key.Name;
 
             string[] subKeyNames = key.GetSubKeyNames();
             for (int index = 0; index < subKeyNames.Length; index++)
@@ -201,12 +201,12 @@ namespace URu
                 {
                     using (RegistryKey subKey = key.OpenSubKey(subKeyName))
                     {
-                        node.JKF.Add(BuildRegistryTree(subKey));
+                        node.Children.Add(BuildRegistryTree(subKey));
                     }
                 }
                 catch (Exception)
                 {
-                    node.QNp(subKeyName + DmN.Pmh.HK5(12964));
+                    node.AddLeaf(subKeyName + DmN.Pmh.HK5(12964));
                 }
             }
 
@@ -222,7 +222,7 @@ namespace URu
                     switch (kind)
                     {
                         case RegistryValueKind.Unknown:
-                            node.QNp(valueName + DmN.Pmh.HK5(12988));
+                            node.AddLeaf(valueName + DmN.Pmh.HK5(12988));
                             break;
                         case RegistryValueKind.String:
                         case RegistryValueKind.ExpandString:
@@ -232,13 +232,13 @@ namespace URu
                         case RegistryValueKind.QWord:
                             // Binary and MultiString values are arrays, which Convert.ToString shows by type name.
                             string data = value is byte[] ? BitConverter.ToString((byte[])value) : value is string[] ? string.Join(", ", (string[])value) : Convert.ToString(value);
-                            node.QNp(valueName + DmN.Pmh.HK5(13012) + data + DmN.Pmh.HK5(13022) + kind.ToString());
+                            node.AddLeaf(valueName + DmN.Pmh.HK5(13012) + data + DmN.Pmh.HK5(13022) + kind.ToString());
                             break;
                     }
                 }
                 catch (Exception)
                 {
-                    node.QNp(valueName + DmN.Pmh.HK5(13028));
+                    node.AddLeaf(valueName + DmN.Pmh.HK5(13028));
                 }
             }
             return node;
@@ -246,10 +246,10 @@ namespace URu
 
         public string AhW(RegistryKey key)
         {
-            return new mRP.oRQ
+            return new mRP.TreePrinter
             {
-                BhB = BuildRegistryTree(key)
-            }.Shk();
+                Root = BuildRegistryTree(key)
+            }.Print();
         }
 
         protected string WhO()
