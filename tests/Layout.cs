@@ -35,7 +35,7 @@ namespace Tests
         public Dictionary<string, string> Share(URu.CRM product)
         {
             string path = Root + "report.zip";
-            using (bR0.HRj writer = new bR0.HRj(path))
+            using (bR0.ZipReportWriter writer = new bR0.ZipReportWriter(path))
             {
                 product.Ehl(writer);
             }

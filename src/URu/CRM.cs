@@ -71,7 +71,7 @@ namespace URu
                 productName = value;
             }
         }
-        protected abstract void chy(XR3.VRI p0);
+        protected abstract void chy(XR3.IReportWriter p0);
         internal abstract string Phn();
 
         /// <summary>
@@ -124,11 +124,11 @@ namespace URu
             return report;
         }
 
-        public void Ehl(XR3.VRI writer)
+        public void Ehl(XR3.IReportWriter writer)
         {
-            // The common system text and the subclass text go out in one Sc9 call, before chy adds
+            // The common system text and the subclass text go out in one AddEntry call, before chy adds
             // anything more.
-            writer.Sc9(DmN.Pmh.HK5(12880), BuildSystemReport() + this.Rh5());
+            writer.AddEntry(DmN.Pmh.HK5(12880), BuildSystemReport() + this.Rh5());
             this.chy(writer);
         }
 
@@ -273,7 +273,7 @@ namespace URu
         /// <summary>
         /// Hands each file directly in the folder to the writer; a missing folder adds nothing.
         /// </summary>
-        protected void WriteFiles(XR3.VRI writer, string folder)
+        protected void WriteFiles(XR3.IReportWriter writer, string folder)
         {
             if (!Directory.Exists(folder))
             {
@@ -282,7 +282,7 @@ namespace URu
             string[] files = Directory.GetFiles(folder);
             for (int index = 0; index < files.Length; index++)
             {
-                writer.Sc9(Path.GetFileName(files[index]), File.ReadAllText(files[index]));
+                writer.AddEntry(Path.GetFileName(files[index]), File.ReadAllText(files[index]));
             }
         }
     }

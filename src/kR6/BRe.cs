@@ -67,7 +67,7 @@ namespace kR6
                 dialog.FileName = productName + DmN.Pmh.HK5(11976) + today.ToString(DmN.Pmh.HK5(11992));
                 if (dialog.ShowDialog() == DialogResult.OK)
                 {
-                    using (bR0.HRj writer = new bR0.HRj(dialog.FileName))
+                    using (bR0.ZipReportWriter writer = new bR0.ZipReportWriter(dialog.FileName))
                     {
                         // Set before Ehl so the report sees the current check box state; the
                         // writer is disposed after Ehl returns.

@@ -28,7 +28,7 @@ namespace uRp
             return DataFolderReport(DataFolder());
         }
 
-        protected override void chy(XR3.VRI writer)
+        protected override void chy(XR3.IReportWriter writer)
         {
             WriteFiles(writer, DataFolder());
         }

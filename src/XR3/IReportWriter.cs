@@ -3,8 +3,8 @@ namespace XR3
     /// <summary>
     /// Receives the report: each call adds one named text.
     /// </summary>
-    public interface VRI
+    public interface IReportWriter
     {
-        void Sc9(string name, string text);
+        void AddEntry(string name, string text);
     }
 }
