@@ -32,12 +32,12 @@ namespace Tests
         /// <summary>
         /// Writes the product's report as Share does and reads the zip's entries back.
         /// </summary>
-        public Dictionary<string, string> Share(URu.CRM product)
+        public Dictionary<string, string> Share(URu.Product product)
         {
             string path = Root + "report.zip";
             using (bR0.ZipReportWriter writer = new bR0.ZipReportWriter(path))
             {
-                product.Ehl(writer);
+                product.WriteReport(writer);
             }
             Dictionary<string, string> entries = new Dictionary<string, string>();
             using (ZipArchive archive = new ZipArchive(File.OpenRead(path)))

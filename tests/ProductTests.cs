@@ -18,8 +18,8 @@ namespace Tests
                     empty.Show();
                     Assert.Empty(empty.Controls.OfType<ListBox>().Single().Items);
                 }
-                Directory.CreateDirectory(new iRt.ERY().Phn());
-                Directory.CreateDirectory(new fRz.eR9().Phn());
+                Directory.CreateDirectory(new iRt.ERY().Folder());
+                Directory.CreateDirectory(new fRz.eR9().Folder());
                 kR6.BRe window = new kR6.BRe();
                 window.Show();
                 ListBox list = window.Controls.OfType<ListBox>().Single();
@@ -30,8 +30,8 @@ namespace Tests
                 foreach (int index in new[] { 1, 0 })
                 {
                     list.SelectedIndex = index;
-                    URu.CRM product = (URu.CRM)list.Items[index];
-                    Assert.Equal(product.Phn(), Directory.GetCurrentDirectory());
+                    URu.Product product = (URu.Product)list.Items[index];
+                    Assert.Equal(product.Folder(), Directory.GetCurrentDirectory());
                     Assert.Equal(product is iRt.ERY, update.Visible);
                 }
                 window.Controls.OfType<Button>().Single(button => button.Text == DmN.Pmh.HK5(12116)).PerformClick();
@@ -46,14 +46,14 @@ namespace Tests
             {
                 iRt.ERY product = new iRt.ERY();
                 string data = layout.Root + DmN.Pmh.HK5(1002) + DmN.Pmh.HK5(13060);
-                Directory.CreateDirectory(product.Phn());
+                Directory.CreateDirectory(product.Folder());
                 Layout.Put(data, "log.txt", "logged");
-                Layout.Put(product.Phn() + DmN.Pmh.HK5(1002) + DmN.Pmh.HK5(13062), "update.txt", "updated");
+                Layout.Put(product.Folder() + DmN.Pmh.HK5(1002) + DmN.Pmh.HK5(13062), "update.txt", "updated");
                 Dictionary<string, string> entries = layout.Share(product);
                 Assert.Equal(new[] { DmN.Pmh.HK5(12880), "log.txt" }, entries.Keys);
                 Assert.Equal("logged", entries["log.txt"]);
-                Assert.Contains(product.Thn(DmN.Pmh.HK5(13054), data) + product.hhg(data), entries[DmN.Pmh.HK5(12880)]);
-                product.jhX = true;
+                Assert.Contains(product.Line(DmN.Pmh.HK5(13054), data) + product.FileTreeText(data), entries[DmN.Pmh.HK5(12880)]);
+                product.IncludeUpdater = true;
                 entries = layout.Share(product);
                 Assert.Equal(3, entries.Count);
                 Assert.Equal("updated", entries["update.txt"]);
@@ -65,9 +65,9 @@ namespace Tests
         {
             using (Layout layout = new Layout())
             {
-                Assert.Equal(layout.Root + DmN.Pmh.HK5(12382) + "x", URu.CRM.th1("x"));
+                Assert.Equal(layout.Root + DmN.Pmh.HK5(12382) + "x", URu.Product.InstallPath("x"));
             }
-            Assert.Equal(System.Environment.GetFolderPath(System.Environment.SpecialFolder.ProgramFiles) + DmN.Pmh.HK5(12382) + "x", URu.CRM.th1("x"));
+            Assert.Equal(System.Environment.GetFolderPath(System.Environment.SpecialFolder.ProgramFiles) + DmN.Pmh.HK5(12382) + "x", URu.Product.InstallPath("x"));
         }
     }
 }

@@ -10,8 +10,8 @@ namespace Tests
         {
             using (Layout layout = new Layout())
             {
-                Layout.Put(new JRJ.tRa().Phn(), "product.txt", "");
-                URu.CRM product = Assert.Single(URu.CRM.phU());
+                Layout.Put(new JRJ.tRa().Folder(), "product.txt", "");
+                URu.Product product = Assert.Single(URu.Product.InstalledProducts());
                 KeyValuePair<string, string> entry = Assert.Single(layout.Share(product));
                 string report = entry.Value;
                 Assert.Equal(DmN.Pmh.HK5(12880), entry.Key);

@@ -18,7 +18,7 @@ namespace Tests
                 Layout.Put(Path.Combine(folder, "sub"), "inner.txt", "");
                 Layout.Put(folder, "a.txt", "");
                 string expected = "product" + NewLine + "  sub" + NewLine + "    inner.txt" + NewLine + "  a.txt" + NewLine;
-                Assert.Equal(expected, new JRJ.tRa().hhg(folder));
+                Assert.Equal(expected, new JRJ.tRa().FileTreeText(folder));
             }
         }
 
@@ -36,7 +36,7 @@ namespace Tests
             {
                 using (RegistryKey key = Registry.CurrentUser.OpenSubKey(name))
                 {
-                    string tree = new JRJ.tRa().AhW(key);
+                    string tree = new JRJ.tRa().RegistryTreeText(key);
                     Assert.StartsWith(key.Name + NewLine + "  " + key.Name + "\\child" + NewLine, tree);
                     Assert.Contains(NewLine + "  text" + DmN.Pmh.HK5(13012) + "hello" + DmN.Pmh.HK5(13022) + "String" + NewLine, tree);
                     Assert.Contains(NewLine + "  number" + DmN.Pmh.HK5(13012) + "7" + DmN.Pmh.HK5(13022) + "DWord" + NewLine, tree);

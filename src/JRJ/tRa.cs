@@ -2,33 +2,33 @@ using System.IO;
 
 namespace JRJ
 {
-    internal class tRa : URu.CRM
+    internal class tRa : URu.Product
     {
         public tRa() : base(DmN.Pmh.HK5(13064), false)
         {
         }
 
-        public static bool Ths()
+        public static bool IsInstalled()
         {
-            return Directory.Exists(th1(DmN.Pmh.HK5(13066)));
+            return Directory.Exists(InstallPath(DmN.Pmh.HK5(13066)));
         }
 
-        internal override string Phn()
+        internal override string Folder()
         {
-            return th1(DmN.Pmh.HK5(13066));
+            return InstallPath(DmN.Pmh.HK5(13066));
         }
 
         private string DataFolder()
         {
-            return DhZ() + DmN.Pmh.HK5(1002) + DmN.Pmh.HK5(13068);
+            return DataRoot() + DmN.Pmh.HK5(1002) + DmN.Pmh.HK5(13068);
         }
 
-        protected override string Rh5()
+        protected override string OwnText()
         {
             return DataFolderReport(DataFolder());
         }
 
-        protected override void chy(XR3.IReportWriter writer)
+        protected override void WriteOwnEntries(XR3.IReportWriter writer)
         {
             WriteFiles(writer, DataFolder());
         }

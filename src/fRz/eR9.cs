@@ -2,33 +2,33 @@ using System.IO;
 
 namespace fRz
 {
-    internal class eR9 : URu.CRM
+    internal class eR9 : URu.Product
     {
         public eR9() : base(DmN.Pmh.HK5(13076), false)
         {
         }
 
-        public static bool ihG()
+        public static bool IsInstalled()
         {
-            return Directory.Exists(th1(DmN.Pmh.HK5(13078)));
+            return Directory.Exists(InstallPath(DmN.Pmh.HK5(13078)));
         }
 
-        internal override string Phn()
+        internal override string Folder()
         {
-            return th1(DmN.Pmh.HK5(13078));
+            return InstallPath(DmN.Pmh.HK5(13078));
         }
 
         private string DataFolder()
         {
-            return DhZ() + DmN.Pmh.HK5(1002) + DmN.Pmh.HK5(13080);
+            return DataRoot() + DmN.Pmh.HK5(1002) + DmN.Pmh.HK5(13080);
         }
 
-        protected override string Rh5()
+        protected override string OwnText()
         {
             return DataFolderReport(DataFolder());
         }
 
-        protected override void chy(XR3.IReportWriter writer)
+        protected override void WriteOwnEntries(XR3.IReportWriter writer)
         {
             WriteFiles(writer, DataFolder());
         }

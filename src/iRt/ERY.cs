@@ -2,38 +2,38 @@ using System.IO;
 
 namespace iRt
 {
-    internal class ERY : URu.CRM
+    internal class ERY : URu.Product
     {
         public ERY() : base(DmN.Pmh.HK5(13056), true)
         {
         }
 
-        public static bool bhI()
+        public static bool IsInstalled()
         {
-            return Directory.Exists(th1(DmN.Pmh.HK5(13058)));
+            return Directory.Exists(InstallPath(DmN.Pmh.HK5(13058)));
         }
 
-        internal override string Phn()
+        internal override string Folder()
         {
-            return th1(DmN.Pmh.HK5(13058));
+            return InstallPath(DmN.Pmh.HK5(13058));
         }
 
         private string DataFolder()
         {
-            return DhZ() + DmN.Pmh.HK5(1002) + DmN.Pmh.HK5(13060);
+            return DataRoot() + DmN.Pmh.HK5(1002) + DmN.Pmh.HK5(13060);
         }
 
-        protected override string Rh5()
+        protected override string OwnText()
         {
             return DataFolderReport(DataFolder());
         }
 
-        protected override void chy(XR3.IReportWriter writer)
+        protected override void WriteOwnEntries(XR3.IReportWriter writer)
         {
             WriteFiles(writer, DataFolder());
-            if (jhX)
+            if (IncludeUpdater)
             {
-                WriteFiles(writer, Phn() + DmN.Pmh.HK5(1002) + DmN.Pmh.HK5(13062));
+                WriteFiles(writer, Folder() + DmN.Pmh.HK5(1002) + DmN.Pmh.HK5(13062));
             }
         }
     }

@@ -29,9 +29,9 @@ namespace kR6
         /// <summary>
         /// Returns null while nothing is selected, so callers check before use.
         /// </summary>
-        private URu.CRM SelectedProduct()
+        private URu.Product SelectedProduct()
         {
-            return (URu.CRM)productListBox.SelectedItem;
+            return (URu.Product)productListBox.SelectedItem;
         }
 
         private static string ExecutionPath()
@@ -69,10 +69,10 @@ namespace kR6
                 {
                     using (bR0.ZipReportWriter writer = new bR0.ZipReportWriter(dialog.FileName))
                     {
-                        // Set before Ehl so the report sees the current check box state; the
-                        // writer is disposed after Ehl returns.
-                        SelectedProduct().jhX = updateCheckBox.Checked;
-                        SelectedProduct().Ehl(writer);
+                        // Set before WriteReport so the report sees the current check box state;
+                        // the writer is disposed after WriteReport returns.
+                        SelectedProduct().IncludeUpdater = updateCheckBox.Checked;
+                        SelectedProduct().WriteReport(writer);
                     }
                 }
             }
@@ -80,7 +80,7 @@ namespace kR6
 
         private void BRe_Load(object sender, EventArgs e)
         {
-            productListBox.DataSource = URu.CRM.phU();
+            productListBox.DataSource = URu.Product.InstalledProducts();
             productListBox.DisplayMember = DmN.Pmh.HK5(12016);
             // DataSource replaces the designer placeholder; with no products, index 0 would be out
             // of range.
@@ -101,10 +101,10 @@ namespace kR6
             {
                 return;
             }
-            // Changes the current directory of the whole process; Phn must name an existing folder
-            // or this throws.
-            System.IO.Directory.SetCurrentDirectory(SelectedProduct().Phn());
-            updateCheckBox.Visible = SelectedProduct().Phr;
+            // Changes the current directory of the whole process; Folder must name an existing
+            // folder or this throws.
+            System.IO.Directory.SetCurrentDirectory(SelectedProduct().Folder());
+            updateCheckBox.Visible = SelectedProduct().HasUpdater;
         }
 
         protected override void Dispose(bool disposing)

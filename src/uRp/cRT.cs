@@ -2,33 +2,33 @@ using System.IO;
 
 namespace uRp
 {
-    internal class cRT : URu.CRM
+    internal class cRT : URu.Product
     {
         public cRT() : base(DmN.Pmh.HK5(13070), false)
         {
         }
 
-        public static bool xhj()
+        public static bool IsInstalled()
         {
-            return Directory.Exists(th1(DmN.Pmh.HK5(13072)));
+            return Directory.Exists(InstallPath(DmN.Pmh.HK5(13072)));
         }
 
-        internal override string Phn()
+        internal override string Folder()
         {
-            return th1(DmN.Pmh.HK5(13072));
+            return InstallPath(DmN.Pmh.HK5(13072));
         }
 
         private string DataFolder()
         {
-            return DhZ() + DmN.Pmh.HK5(1002) + DmN.Pmh.HK5(13074);
+            return DataRoot() + DmN.Pmh.HK5(1002) + DmN.Pmh.HK5(13074);
         }
 
-        protected override string Rh5()
+        protected override string OwnText()
         {
             return DataFolderReport(DataFolder());
         }
 
-        protected override void chy(XR3.IReportWriter writer)
+        protected override void WriteOwnEntries(XR3.IReportWriter writer)
         {
             WriteFiles(writer, DataFolder());
         }

@@ -10,23 +10,23 @@ using Microsoft.Win32;
 namespace URu
 {
     /// <summary>
-    /// A supported product; subclasses give its folder (Phn), extra report text (Rh5) and further
-    /// output to the writer (chy).
+    /// A supported product; subclasses give its folder (Folder), extra report text (OwnText) and
+    /// further output to the writer (WriteOwnEntries).
     /// </summary>
-    internal abstract class CRM
+    internal abstract class Product
     {
-        public readonly bool Phr;
-        public bool jhX;
+        public readonly bool HasUpdater;
+        public bool IncludeUpdater;
         string productName;
 
-        protected CRM(string productName, bool phr)
+        protected Product(string productName, bool hasUpdater)
         {
             ProductName = productName;
-            Phr = phr;
+            HasUpdater = hasUpdater;
         }
 
-        protected abstract string Rh5();
-        static public string th1(string path)
+        protected abstract string OwnText();
+        static public string InstallPath(string path)
         {
             // The variable, when set, replaces Program Files as the root; either way the root and
             // path are joined with the same separator.
@@ -35,25 +35,25 @@ namespace URu
         }
 
 
-        static public List<CRM> phU()
+        static public List<Product> InstalledProducts()
         {
             // Only products whose static check passes are listed, in this order; none found gives
             // an empty list.
-            List<CRM> products = new List<CRM>();
+            List<Product> products = new List<Product>();
             //add instances
-            if (iRt.ERY.bhI())
+            if (iRt.ERY.IsInstalled())
             {
                 products.Add(new iRt.ERY());
             }
-            if (JRJ.tRa.Ths())
+            if (JRJ.tRa.IsInstalled())
             {
                 products.Add(new JRJ.tRa());
             }
-            if (uRp.cRT.xhj())
+            if (uRp.cRT.IsInstalled())
             {
                 products.Add(new uRp.cRT());
             }
-            if (fRz.eR9.ihG())
+            if (fRz.eR9.IsInstalled())
             {
                 products.Add(new fRz.eR9());
             }
@@ -71,14 +71,14 @@ namespace URu
                 productName = value;
             }
         }
-        protected abstract void chy(XR3.IReportWriter p0);
-        internal abstract string Phn();
+        protected abstract void WriteOwnEntries(XR3.IReportWriter writer);
+        internal abstract string Folder();
 
         /// <summary>
         /// Joins the parts and adds a fixed ending; with no arguments it yields only the ending,
         /// used as a spacer line.
         /// </summary>
-        public string Thn(params string[] strs)
+        public string Line(params string[] strs)
         {
             string line = "";
             for (int index = 0; index < strs.Length; index++)
@@ -91,48 +91,48 @@ namespace URu
         private string BuildSystemReport()
         {
             string report;
-            report = Thn(ProductName);
-            report = report + Thn();
-            report = report + Thn(DmN.Pmh.HK5(12424), Environment.OSVersion.ToString());
-            report = report + Thn(DmN.Pmh.HK5(12438), Environment.UserName);
-            report = report + Thn(DmN.Pmh.HK5(12464), Environment.SystemDirectory);
-            report = report + Thn(DmN.Pmh.HK5(12494), Environment.Version.ToString());
-            report = report + Thn();
+            report = Line(ProductName);
+            report = report + Line();
+            report = report + Line(DmN.Pmh.HK5(12424), Environment.OSVersion.ToString());
+            report = report + Line(DmN.Pmh.HK5(12438), Environment.UserName);
+            report = report + Line(DmN.Pmh.HK5(12464), Environment.SystemDirectory);
+            report = report + Line(DmN.Pmh.HK5(12494), Environment.Version.ToString());
+            report = report + Line();
             // An unset variable reads as null, which concatenation treats as empty, so the label
             // line still appears.
-            report = report + Thn(DmN.Pmh.HK5(12526), Environment.GetEnvironmentVariable(DmN.Pmh.HK5(12550)));
-            report = report + Thn(DmN.Pmh.HK5(12568), Environment.GetEnvironmentVariable(DmN.Pmh.HK5(12594)));
-            report = report + Thn();
-            report = report + Thn(DmN.Pmh.HK5(12614), Phn());
-            report = report + Thn(DmN.Pmh.HK5(12646));
-            report = report + hhg(Phn());
-            report = report + Thn();
+            report = report + Line(DmN.Pmh.HK5(12526), Environment.GetEnvironmentVariable(DmN.Pmh.HK5(12550)));
+            report = report + Line(DmN.Pmh.HK5(12568), Environment.GetEnvironmentVariable(DmN.Pmh.HK5(12594)));
+            report = report + Line();
+            report = report + Line(DmN.Pmh.HK5(12614), Folder());
+            report = report + Line(DmN.Pmh.HK5(12646));
+            report = report + FileTreeText(Folder());
+            report = report + Line();
             // OpenSubKey returns null for a missing key; the else branch writes a placeholder line
             // instead.
             using (RegistryKey key = Microsoft.Win32.Registry.CurrentUser.OpenSubKey(DmN.Pmh.HK5(12694)))
             {
-                report = report + Thn(DmN.Pmh.HK5(12796));
+                report = report + Line(DmN.Pmh.HK5(12796));
                 if (key != null)
                 {
-                    report = report + AhW(key);
+                    report = report + RegistryTreeText(key);
                 }
                 else
                 {
-                    report = report + Thn(DmN.Pmh.HK5(12856));
+                    report = report + Line(DmN.Pmh.HK5(12856));
                 }
             }
             return report;
         }
 
-        public void Ehl(XR3.IReportWriter writer)
+        public void WriteReport(XR3.IReportWriter writer)
         {
-            // The common system text and the subclass text go out in one AddEntry call, before chy adds
-            // anything more.
-            writer.AddEntry(DmN.Pmh.HK5(12880), BuildSystemReport() + this.Rh5());
-            this.chy(writer);
+            // The common system text and the subclass text go out in one AddEntry call, before
+            // WriteOwnEntries adds anything more.
+            writer.AddEntry(DmN.Pmh.HK5(12880), BuildSystemReport() + this.OwnText());
+            this.WriteOwnEntries(writer);
         }
 
-        protected string DhZ()
+        protected string DataRoot()
         {
             return Environment.GetEnvironmentVariable(DmN.Pmh.HK5(12550));
         }
@@ -143,7 +143,7 @@ namespace URu
             Regex pattern = new Regex(DmN.Pmh.HK5(12906));
             // The variable must be set, since Regex.Match throws on null. Each subfolder of group
             // 1 gets group 2 appended, so two subfolders give two paths.
-            Match match = pattern.Match(DhZ());
+            Match match = pattern.Match(DataRoot());
             if (match.Success)
             {
                 foreach (string directory in Directory.GetDirectories(match.Groups[1].Value))
@@ -177,7 +177,7 @@ namespace URu
             return node;
         }
 
-        public string hhg(string path)
+        public string FileTreeText(string path)
         {
             return new mRP.TreePrinter
             {
@@ -244,7 +244,7 @@ namespace URu
             return node;
         }
 
-        public string AhW(RegistryKey key)
+        public string RegistryTreeText(RegistryKey key)
         {
             return new mRP.TreePrinter
             {
@@ -256,7 +256,7 @@ namespace URu
         {
             return Environment.GetEnvironmentVariable(DmN.Pmh.HK5(13052));
         }
-        protected string XhC()
+        protected string ProgramFilesFolder()
         {
             return Environment.GetFolderPath(Environment.SpecialFolder.ProgramFiles);
         }
@@ -266,8 +266,8 @@ namespace URu
         /// </summary>
         protected string DataFolderReport(string folder)
         {
-            string report = Thn(DmN.Pmh.HK5(13054), folder);
-            return Directory.Exists(folder) ? report + hhg(folder) : report;
+            string report = Line(DmN.Pmh.HK5(13054), folder);
+            return Directory.Exists(folder) ? report + FileTreeText(folder) : report;
         }
 
         /// <summary>
