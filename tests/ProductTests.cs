@@ -13,14 +13,14 @@ namespace Tests
         {
             using (Layout layout = new Layout())
             {
-                using (kR6.BRe empty = new kR6.BRe())
+                using (kR6.MainForm empty = new kR6.MainForm())
                 {
                     empty.Show();
                     Assert.Empty(empty.Controls.OfType<ListBox>().Single().Items);
                 }
                 Directory.CreateDirectory(new iRt.ERY().Folder());
                 Directory.CreateDirectory(new fRz.eR9().Folder());
-                kR6.BRe window = new kR6.BRe();
+                kR6.MainForm window = new kR6.MainForm();
                 window.Show();
                 ListBox list = window.Controls.OfType<ListBox>().Single();
                 CheckBox update = window.Controls.OfType<CheckBox>().Single();

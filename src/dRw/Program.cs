@@ -12,7 +12,7 @@ namespace dRw
         {
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
-            Application.Run(new kR6.BRe());
+            Application.Run(new kR6.MainForm());
         }
     }
 }

@@ -12,7 +12,7 @@ namespace kR6
     /// <summary>
     /// Main window: lists the installed products and writes the report for the selected one.
     /// </summary>
-    public class BRe : System.Windows.Forms.Form
+    public class MainForm : System.Windows.Forms.Form
     {
         private System.ComponentModel.IContainer components;
         private System.Windows.Forms.Button shareButton;
@@ -21,7 +21,7 @@ namespace kR6
         private System.Windows.Forms.Button saveButton;
         private System.Windows.Forms.ListBox productListBox;
 
-        public BRe()
+        public MainForm()
         {
             InitializeComponent();
         }
@@ -78,7 +78,7 @@ namespace kR6
             }
         }
 
-        private void BRe_Load(object sender, EventArgs e)
+        private void MainForm_Load(object sender, EventArgs e)
         {
             productListBox.DataSource = URu.Product.InstalledProducts();
             productListBox.DisplayMember = DmN.Pmh.HK5(12016);
@@ -179,7 +179,7 @@ namespace kR6
             this.productListBox.TabIndex = 7;
             this.productListBox.SelectedIndexChanged += new System.EventHandler(this.ProductListBox_SelectedIndexChanged);
             // 
-            // BRe
+            // MainForm
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6f, 13f);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
@@ -192,7 +192,7 @@ namespace kR6
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedSingle;
             this.Name = DmN.Pmh.HK5(12280);
             this.Text = DmN.Pmh.HK5(12314);
-            this.Load += new System.EventHandler(this.BRe_Load);
+            this.Load += new System.EventHandler(this.MainForm_Load);
             this.ResumeLayout(false);
             this.PerformLayout();
         }
