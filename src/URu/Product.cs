@@ -31,7 +31,7 @@ namespace URu
             // The variable, when set, replaces Program Files as the root; either way the root and
             // path are joined with the same separator.
             string root = Environment.GetEnvironmentVariable(DmN.Pmh.HK5(12344));
-            return root == null ? Environment.GetFolderPath(Environment.SpecialFolder.ProgramFiles).ToString() + DmN.Pmh.HK5(12382) + path : root + DmN.Pmh.HK5(12382) + path;
+            return root == null ? Environment.GetFolderPath(Environment.SpecialFolder.ProgramFiles) + DmN.Pmh.HK5(12382) + path : root + DmN.Pmh.HK5(12382) + path;
         }
 
 
@@ -78,20 +78,19 @@ namespace URu
         /// Joins the parts and adds a fixed ending; with no arguments it yields only the ending,
         /// used as a spacer line.
         /// </summary>
-        public string Line(params string[] strs)
+        public string Line(params string[] parts)
         {
             string line = "";
-            for (int index = 0; index < strs.Length; index++)
+            for (int index = 0; index < parts.Length; index++)
             {
-                line = line + strs[index];
+                line = line + parts[index];
             }
             return line + DmN.Pmh.HK5(12416);
         }
 
         private string BuildSystemReport()
         {
-            string report;
-            report = Line(ProductName);
+            string report = Line(ProductName);
             report = report + Line();
             report = report + Line(DmN.Pmh.HK5(12424), Environment.OSVersion.ToString());
             report = report + Line(DmN.Pmh.HK5(12438), Environment.UserName);
@@ -231,7 +230,7 @@ namespace URu
                         case RegistryValueKind.MultiString:
                         case RegistryValueKind.QWord:
                             // Binary and MultiString values are arrays, which Convert.ToString shows by type name.
-                            string data = value is byte[] ? BitConverter.ToString((byte[])value) : value is string[] ? string.Join(", ", (string[])value) : Convert.ToString(value);
+                            string data = value is byte[] bytes ? BitConverter.ToString(bytes) : value is string[] strings ? string.Join(", ", strings) : Convert.ToString(value);
                             node.AddLeaf(valueName + DmN.Pmh.HK5(13012) + data + DmN.Pmh.HK5(13022) + kind.ToString());
                             break;
                     }
